@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ShootOffEnemyRotateController : MonoBehaviour
+{
+    float timeLimite = 0;
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The bullet removes itself 4 seconds after it appears.
+        timeLimite += Time.deltaTime;
+        if (timeLimite >= 4)
+        {
+            Destroy(this.gameObject);
+        }
+    }
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        // Hitting the player triggers death, but the bullet itself is not destroyed here.
+        if (other.tag == "Player")
+        {
+            Debug.Log("Dead");
+            PlayerController.Instance.PlayerDead();
+        }
+    }
+}
