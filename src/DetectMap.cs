@@ -13,6 +13,7 @@ public class DetectMap : MonoBehaviour
     void OnTriggerStay2D(Collider2D other)
     {
         PlayerDetectName = other.tag.ToString();
+        PlayerPrefs.SetInt("CurrentPlayer", int.Parse(PlayerDetectName.Substring("Player".Length)));
         Vector2 _scale = new Vector2(2,2);
         // Requires the other object to carry a RectTransform; GetComponent would otherwise return
         // null here.
