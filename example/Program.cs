@@ -97,6 +97,8 @@ public static class Program
         if (Camera.main != null)
         {
             parts.Add("camera y " + Camera.main.transform.position.y.ToString("F1"));
+            var sections = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.tag == "area").Select(t => t.parent.position.y.ToString("F1"));
+            parts.Add("sections at y " + string.Join(", ", sections) + ", " + UnityEngine.Object.FindObjectsOfType<ShootOffEnemyRotateController>().Length + " bullets");
         }
         parts.Add("saved CurrentPlayer " + PlayerPrefs.GetInt("CurrentPlayer") + ", coins " + PlayerPrefs.GetInt("CoinPlayer") + ", best " + PlayerPrefs.GetInt("HighScore"));
         return string.Join(" | ", parts);
