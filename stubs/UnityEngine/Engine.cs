@@ -145,7 +145,7 @@ namespace UnityEngine
 
         static void Move(float deltaTime)
         {
-            foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().Where(b => !b.isKinematic))
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>().Where(b => !b.isKinematic))
             {
                 body.velocity.y -= 9.81f * body.gravityScale * deltaTime;
                 body.transform.position = body.transform.position + (Vector3)(body.velocity * deltaTime);
@@ -158,7 +158,7 @@ namespace UnityEngine
         /// </summary>
         static void Touch()
         {
-            List<BoxCollider2D> boxes = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<BoxCollider2D>().Where(b => b.enabled).ToList();
+            List<BoxCollider2D> boxes = Object.FindObjectsOfType<BoxCollider2D>().Where(b => b.enabled).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
             {
