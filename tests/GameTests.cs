@@ -22,6 +22,9 @@ public class GameTests
         Play.Frames(1);
         Assert.Contains("Banner ad shows", Play.Log);
         Assert.Equal(Scenes.Home, SceneManager.GetActiveScene().name);
+        // Loading again requests a new banner and destroys the old one.
+        Program.Run("load " + Scenes.Loading);
+        Assert.Contains("Banner ad destroyed", Play.Log);
     }
 
     [Fact]

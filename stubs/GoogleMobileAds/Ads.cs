@@ -7,7 +7,7 @@ namespace GoogleMobileAds.Api
 {
     /// <summary>
     /// LoadAd makes the ad loaded and raises OnAdLoaded; Show on a loaded ad logs it, raises
-    /// OnAdOpening then OnAdClosed, and leaves it no longer loaded.
+    /// OnAdOpening then OnAdClosed, and leaves it no longer loaded. Destroy logs it and unloads it.
     /// </summary>
     public abstract class StandInAd
     {
@@ -45,6 +45,12 @@ namespace GoogleMobileAds.Api
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
                 loaded = false;
             }
+        }
+
+        public void Destroy()
+        {
+            Debug.Log(kind + " ad destroyed");
+            loaded = false;
         }
     }
 
