@@ -88,11 +88,17 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Every call makes a new InterstitialAd and attaches fresh handlers to it.
+    /// Every call destroys the previous InterstitialAd, makes a new one and attaches fresh handlers
+    /// to it.
     /// </summary>
     public void RequestInterstitial()
     {
         string adUnitID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
 
         // Create an interstitial.
         interstitial = new InterstitialAd(adUnitID);
@@ -110,6 +116,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         string adUnitID = string.Empty;
 
+        if (nativeExpressAdView != null)
+        {
+            nativeExpressAdView.Destroy();
+        }
+
         // Create a native express ad at the top of the screen.
         nativeExpressAdView = new NativeExpressAdView(
                 adUnitID, new AdSize(320, 150), AdPosition.Top);
@@ -126,15 +137,14 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The left-application handler is taken off the shared singleton before it is added, so it
-    /// stays attached once however often this is called.
+    /// Every call adds the left-application handler to the shared singleton again, so repeated
+    /// calls make it fire more than once.
     /// </summary>
     public void RequestRewardBasedVideo()
     {
         string adUnitId = "YOUR_REWARDED_VIDEO_AD_UNIT_ID";
 
         rewardBasedVideo = RewardBasedVideoAd.Instance;
-        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
         rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
         AdRequest request = new AdRequest.Builder().Build();
         rewardBasedVideo.LoadAd(request, adUnitId);
