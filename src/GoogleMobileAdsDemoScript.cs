@@ -137,14 +137,15 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Every call adds the left-application handler to the shared singleton again, so repeated
-    /// calls make it fire more than once.
+    /// The left-application handler is taken off the shared singleton before it is added, so it
+    /// stays attached once however often this is called.
     /// </summary>
     public void RequestRewardBasedVideo()
     {
         string adUnitId = "YOUR_REWARDED_VIDEO_AD_UNIT_ID";
 
         rewardBasedVideo = RewardBasedVideoAd.Instance;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
         rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
         AdRequest request = new AdRequest.Builder().Build();
         rewardBasedVideo.LoadAd(request, adUnitId);
