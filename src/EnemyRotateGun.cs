@@ -80,9 +80,7 @@ public class EnemyRotateGun : MonoBehaviour
                 shoot5.transform.GetComponent<Rigidbody2D>().AddForce(shoot5.transform.right * SpeedShoot);
 
                 Vector3 temp6 = transform.eulerAngles;
-                // This offset is 335.5, so the spacing to the first shot (22.5 after wrapping)
-                // differs from the mirrored pairs before it.
-                temp6.z = temp6.z + 335.5f;
+                temp6.z = temp6.z + 337.5f;
                 GameObject shoot6 = Instantiate(ObjShoot, _pos3.transform.position, Quaternion.identity);
                 shoot6.transform.eulerAngles = temp6;
                 shoot6.transform.GetComponent<Rigidbody2D>().AddForce(shoot6.transform.right * SpeedShoot);
