@@ -51,10 +51,10 @@ public class ScrollRectSnap_CS : MonoBehaviour
                 _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4005, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 9:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4749, panel.anchoredPosition.y, 0), 1.0f);
+                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4731, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 10:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-5464, panel.anchoredPosition.y, 0), 1.0f);
+                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-5470, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 11:
                 _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-6194, panel.anchoredPosition.y, 0), 1.0f);
