@@ -38,8 +38,7 @@ public class EnemyRotateScale1 : MonoBehaviour
                 {
                     // The int overload of Random.Range gives 0 to 9, so values 0 to 5 (six in ten)
                     // choose plain rotation.
-                    float wham = Random.Range(0, 10);
-                    if (wham <= 5)
+                    if (Random.Range(0, 10) <= 5)
                     {
                         _currentState = StateRotate.Rotate;
                     }
@@ -57,18 +56,16 @@ public class EnemyRotateScale1 : MonoBehaviour
                 switch (_currentStateScale)
                 {
                     case StateScale.ScaleDown:
-                        float temp = Time.deltaTime;
                         // Scale changes by half of deltaTime per frame, i.e. 0.5 per second, so
                         // one sweep from 1.5 to 0.8 takes about 1.4 seconds.
-                        transform.localScale = new Vector2(transform.localScale.x - temp / 2, transform.localScale.y - temp / 2);
+                        transform.localScale = new Vector2(transform.localScale.x - Time.deltaTime / 2, transform.localScale.y - Time.deltaTime / 2);
                         if (transform.localScale.x <= 0.8)
                         {
                             _currentStateScale = StateScale.ScaleUP;
                         }
                         break;
                     case StateScale.ScaleUP:
-                        float temp1 = Time.deltaTime;
-                        transform.localScale = new Vector2(transform.localScale.x + temp1 / 2, transform.localScale.y + temp1 / 2);
+                        transform.localScale = new Vector2(transform.localScale.x + Time.deltaTime / 2, transform.localScale.y + Time.deltaTime / 2);
                         if (transform.localScale.x >= 1.5)
                         {
                             _currentStateScale = StateScale.ScaleDown;

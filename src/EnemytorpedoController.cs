@@ -31,9 +31,7 @@ public class EnemytorpedoController : MonoBehaviour
                     _currentState = StateEnemyTorpedo.Move;
                     // Each axis is drawn from -1 to 1 without normalizing, so speed varies with
                     // the direction picked and can be close to zero.
-                    float temp1 = Random.Range(-1f, 1f);
-                    float temp2 = Random.Range(-1f, 1f);
-                    DirectMove = new Vector2(temp1, temp2);
+                    DirectMove = new Vector2(Random.Range(-1f, 1f), Random.Range(-1f, 1f));
                 }
                 break;
             case StateEnemyTorpedo.Move:

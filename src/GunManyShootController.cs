@@ -12,19 +12,19 @@ public class GunManyShootController : MonoBehaviour
         InstanceShoot,
         WasInstanceShoot
     }
-    StateInstance _currenState;
+    StateInstance _currentState;
     float timeCount;
     int countinstance;
     // Use this for initialization
     void Start()
     {
-        _currenState = StateInstance.InstanceShoot;
+        _currentState = StateInstance.InstanceShoot;
     }
 
     // Update is called once per frame
     void Update()
     {
-        switch (_currenState)
+        switch (_currentState)
         {
             case StateInstance.InstanceShoot:
                 timeCount += Time.deltaTime;
@@ -38,7 +38,7 @@ public class GunManyShootController : MonoBehaviour
                     countinstance++;
                     if (countinstance >= 5)
                     {
-                        _currenState = StateInstance.WasInstanceShoot;
+                        _currentState = StateInstance.WasInstanceShoot;
                         countinstance = 0;
                     }
                     // Reset after every shot, so each gap is measured from the last shot.
@@ -52,7 +52,7 @@ public class GunManyShootController : MonoBehaviour
                 // burst's first shot carries the pause time and fires at once.
                 if (timeCount >= 1.5f)
                 {
-                    _currenState = StateInstance.InstanceShoot;
+                    _currentState = StateInstance.InstanceShoot;
                 }
                 break;
             default:

@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class ShootOffEnemyRotateController : MonoBehaviour
 {
-    float timeLimite = 0;
+    float timeCount = 0;
 
     // Update is called once per frame
     void Update()
     {
         // The bullet removes itself 4 seconds after it appears.
-        timeLimite += Time.deltaTime;
-        if (timeLimite >= 4)
+        timeCount += Time.deltaTime;
+        if (timeCount >= 4)
         {
             Destroy(this.gameObject);
         }
