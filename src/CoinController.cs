@@ -17,8 +17,7 @@ public class CoinController : MonoBehaviour
     {
         temb = 0;
         Instance = this;
-        int txt = PlayerPrefs.GetInt("CoinPlayer");
-        _txtCoin.text = txt.ToString();
+        _txtCoin.text = PlayerPrefs.GetInt("CoinPlayer").ToString();
     }
 
     // Update is called once per frame
@@ -31,10 +30,10 @@ public class CoinController : MonoBehaviour
         temb += 1;
         // The total lives in PlayerPrefs under "CoinPlayer", which reads as 0 when the key has
         // never been set.
-        int txt = PlayerPrefs.GetInt("CoinPlayer");
-        txt += 1;
-        PlayerPrefs.SetInt("CoinPlayer", txt);
-        _txtCoin.text = txt.ToString();
+        int coins = PlayerPrefs.GetInt("CoinPlayer");
+        coins += 1;
+        PlayerPrefs.SetInt("CoinPlayer", coins);
+        _txtCoin.text = coins.ToString();
     }
     /// <summary>
     /// Grants a flat 100 coins right after asking for the video to show; the grant does not wait
@@ -44,10 +43,10 @@ public class CoinController : MonoBehaviour
     {
         WaitLoadGame.ads.ShowRewardBasedVideo();
         WaitLoadGame.ads.RequestRewardBasedVideo();
-        int txt = PlayerPrefs.GetInt("CoinPlayer");
-        txt += 100;
-        PlayerPrefs.SetInt("CoinPlayer", txt);
-        _txtCoin.text = txt.ToString();
+        int coins = PlayerPrefs.GetInt("CoinPlayer");
+        coins += 100;
+        PlayerPrefs.SetInt("CoinPlayer", coins);
+        _txtCoin.text = coins.ToString();
         // Resets the game-over counter that HighScoreController uses to decide when to offer the
         // video again.
         WaitLoadGame.CountShowAds = 0;

@@ -9,14 +9,14 @@ public class DistanceOfPlayController : MonoBehaviour
     public Text _text;
     public GameObject _camera;
     public GameObject _Origin;
-    private int distemb;
+    private int nextHeight;
     public static DistanceOfPlayController Instance;
     public int tam;
     // Use this for initialization
     void Start()
     {
         Instance = this;
-        distemb = 3;
+        nextHeight = 3;
         tam = 0;
     }
 
@@ -24,14 +24,14 @@ public class DistanceOfPlayController : MonoBehaviour
     void Update()
     {
         // Height is measured from _Origin, offset by 16 units.
-        int temp = (int)(_camera.transform.position.y - _Origin.transform.position.y - 16);
-        // A step counts only after climbing 3 units past the last one, e.g. temp 4 gives tam 1 and
-        // the next step needs temp above 7.
-        if (temp > distemb)
+        int height = (int)(_camera.transform.position.y - _Origin.transform.position.y - 16);
+        // A step counts only after climbing 3 units past the last one, e.g. height 4 gives tam 1
+        // and the next step needs height above 7.
+        if (height > nextHeight)
         {
             tam++;
-            _text.text = (tam).ToString();
-            distemb = temp + 3;
+            _text.text = tam.ToString();
+            nextHeight = height + 3;
         }
     }
 }

@@ -4,12 +4,12 @@ public class LevelManager : MonoBehaviour
 {
     public GameObject[] Area;
     public GameObject PosInstance;
-    int temb = 0;
+    int lastArea = 0;
     bool _random = true;
     // Use this for initialization
     void Start()
     {
-        temb = 0;
+        lastArea = 0;
     }
 
     // Update is called once per frame
@@ -25,22 +25,22 @@ public class LevelManager : MonoBehaviour
         if (other.tag == "area")
         {
             Vector3 posInstance = PosInstance.transform.position;
-            int RandomOb = 0;
+            int randomArea = 0;
             // Rerolls until the index differs from the last spawn, so the same section never
             // appears twice in a row. Area needs at least two entries, or this loop never exits.
             while (_random)
             {
-                RandomOb = Random.Range(0,Area.Length);
-                if (RandomOb != temb)
+                randomArea = Random.Range(0,Area.Length);
+                if (randomArea != lastArea)
                 {
                     _random = false;
                 }
             }
             _random = true;
-            temb = RandomOb;
+            lastArea = randomArea;
             posInstance.z = 0;
             posInstance.x = 0;
-            Instantiate(Area[RandomOb],posInstance, Quaternion.identity);
+            Instantiate(Area[randomArea],posInstance, Quaternion.identity);
             
          }
     }

@@ -9,17 +9,16 @@ public class ScoreController : MonoBehaviour
     void Start()
     {
         Instance = this;
-        int temb = PlayerPrefs.GetInt("CoinPlayer");
-        _txtUI.text = temb.ToString();
+        _txtUI.text = PlayerPrefs.GetInt("CoinPlayer").ToString();
     }
     /// <summary>
     /// Value is not checked against the balance, so the saved "CoinPlayer" total can go below zero.
     /// </summary>
     public void SubCoin(int Value)
     {
-        int temb = PlayerPrefs.GetInt("CoinPlayer");
-        temb -= Value;
-        PlayerPrefs.SetInt("CoinPlayer", temb);
-        _txtUI.text = temb.ToString();
+        int coins = PlayerPrefs.GetInt("CoinPlayer");
+        coins -= Value;
+        PlayerPrefs.SetInt("CoinPlayer", coins);
+        _txtUI.text = coins.ToString();
     }
 }
