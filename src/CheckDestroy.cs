@@ -23,7 +23,7 @@ public class CheckDestroy : MonoBehaviour
             {
                 // Colliders tagged "area" are children of a map piece, so the parent is destroyed
                 // to remove the whole piece.
-                Destroy(other.gameObject.transform.parent.gameObject);
+                Destroy(other.transform.parent.gameObject);
             }
             if (other.tag == "Player")
             {

@@ -12,12 +12,11 @@ public class DetectMap : MonoBehaviour
 	}
     void OnTriggerStay2D(Collider2D other)
     {
-        PlayerDetectName = other.tag.ToString();
+        PlayerDetectName = other.tag;
         PlayerPrefs.SetInt("CurrentPlayer", int.Parse(PlayerDetectName.Substring("Player".Length)));
-        Vector2 _scale = new Vector2(2,2);
         // Requires the other object to carry a RectTransform; GetComponent would otherwise return
         // null here.
-        other.GetComponent<RectTransform>().localScale = _scale;
+        other.GetComponent<RectTransform>().localScale = new Vector2(2, 2);
     }
     void OnTriggerExit2D(Collider2D other)
     {

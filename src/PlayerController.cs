@@ -181,7 +181,7 @@ public class PlayerController : MonoBehaviour
         // Input handling stops, and deactivating the object hides it and halts its Update.
         _CurrentClick = StateClick.DoNothing;
         dontdetroyOb._audioGameover.Play();
-        this.transform.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
 
@@ -193,7 +193,7 @@ public class PlayerController : MonoBehaviour
         if (other.tag == "Coin")
         {
             CoinController.Instance.AddCoin();
-            dontdetroyOb._audioGetItemb.Play();
+            dontdetroyOb._audioGetItem.Play();
             Destroy(other.gameObject);
         }
     }

@@ -21,52 +21,52 @@ public class ScrollRectSnap_CS : MonoBehaviour
         bttnLength = bttn.Length;
         distance = new float[bttnLength];
         distReposition = new float[bttnLength];
-        Vector2 _tvTemp = panel.anchoredPosition;
+        Vector2 pos = panel.anchoredPosition;
         // Jumps straight to the saved character. Unknown values leave the panel where it is.
         switch (PlayerPrefs.GetInt("CurrentPlayer"))
         {
             case 1:
                 // Lerp with t = 1 returns the end point, so this is a direct set.
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(1204, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(1204, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 2:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(508, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(508, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 3:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-255, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-255, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 4:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-1028, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-1028, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 5:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-1767, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-1767, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 6:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-2508, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-2508, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 7:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-3236, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-3236, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 8:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4005, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4005, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 9:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4731, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-4731, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 10:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-5470, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-5470, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 11:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-6194, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-6194, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             case 12:
-                _tvTemp = Vector3.Lerp(panel.anchoredPosition, new Vector3(-6948, panel.anchoredPosition.y, 0), 1.0f);
+                pos = Vector3.Lerp(panel.anchoredPosition, new Vector3(-6948, panel.anchoredPosition.y, 0), 1.0f);
                 break;
             default:
                 break;
         }
          
-        panel.anchoredPosition = _tvTemp;
+        panel.anchoredPosition = pos;
 
             // Needs at least two buttons. The spacing is the x gap between the first two.
             bttnDistance = (int)Mathf.Abs(bttn[1].GetComponent<RectTransform>().anchoredPosition.x - bttn[0].GetComponent<RectTransform>().anchoredPosition.x);

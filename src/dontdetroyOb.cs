@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class dontdetroyOb : MonoBehaviour {
-    public static AudioSource _audioGetItemb;
+    public static AudioSource _audioGetItem;
     public static AudioSource _audioClick;
     public static AudioSource _audioGameover;
     public AudioSource[] _audio;
@@ -9,7 +9,7 @@ public class dontdetroyOb : MonoBehaviour {
 	void Start () {
         // _audio needs at least three sources, in the order pickup, click, game-over. The object
         // survives scene loads, so these static references stay usable.
-        _audioGetItemb = _audio[0];
+        _audioGetItem = _audio[0];
         _audioClick = _audio[1];
         _audioGameover = _audio[2];
         DontDestroyOnLoad(this.gameObject);

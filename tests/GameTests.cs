@@ -117,7 +117,7 @@ public class GameTests
         Play.Frames(1);
         Assert.Equal(1, PlayerPrefs.GetInt("CoinPlayer"));
         Assert.Equal("1", Play.Find<CoinController>()._txtCoin.text);
-        Assert.True(dontdetroyOb._audioGetItemb.isPlaying);
+        Assert.True(dontdetroyOb._audioGetItem.isPlaying);
         Assert.DoesNotContain(coin, UnityEngine.Object.FindObjectsOfType<Transform>(true));
     }
 
