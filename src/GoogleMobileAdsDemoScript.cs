@@ -127,7 +127,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
         // Register for ad events.
         nativeExpressAdView.OnAdLoaded += this.HandleNativeExpressAdLoaded;
-        nativeExpressAdView.OnAdFailedToLoad += this.HandleNativeExpresseAdFailedToLoad;
+        nativeExpressAdView.OnAdFailedToLoad += this.HandleNativeExpressAdFailedToLoad;
         nativeExpressAdView.OnAdOpening += this.HandleNativeExpressAdOpened;
         nativeExpressAdView.OnAdClosed += this.HandleNativeExpressAdClosed;
         nativeExpressAdView.OnAdLeavingApplication += this.HandleNativeExpressAdLeftApplication;
@@ -265,7 +265,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         print("HandleNativeExpressAdAdLoaded event received");
     }
 
-    public void HandleNativeExpresseAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
+    public void HandleNativeExpressAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         print("HandleNativeExpressAdFailedToReceiveAd event received with message: " + args.Message);
     }
